@@ -125,12 +125,13 @@ public class Jobs {
 		flag.Co = flag.gameObject.AddComponent<Collider2D> ();
 		flag.transform.position = new Vector3 (1, 1, 0);
 		b.unit.transform.position = new Vector3 (0, 2, 0);
+		b.unit.gameObject.SetActive (true);
 		flag.单位集.AddRange (new[] { null, b.unit });
 		Step ();
 		Assert.Equal (new[] { b.unit }, flag.单位集);
-		Mouse (300, 300, true);
+		Mouse (0, 200, true);
 		Assert.False (flag.点击);
-		Mouse (300, 300, false);
+		Mouse (0, 200, false);
 		Mouse (125, 75, true);
 		Mouse (325, -225, true);
 		Assert.Equal (new Vector2 (2, -1), b.unit.待命点);

@@ -47,16 +47,14 @@ var flag = New<KZ旗帜> ();
 var sprite = flag.gameObject.AddComponent<SpriteRenderer> ();
 flag.Co = flag.gameObject.AddComponent<Collider2D> ();
 flag.单位集.AddRange (units.Take (2).Select (g => g.GetComponent<Data_单位主属性Dw> ()));
-void Mouse (string what, float x, float y, bool held) {
-	Input.mousePosition = new Vector3 (x, y, 0);
-	Input.mouseHeld = held;
-	PlayerLoop.Step (0.1f);
+void Flag (string what, float x, float y, bool held) {
+	Mouse (x, y, held);
 	Say ($"{what}: flag {flag.transform.position} order {sprite.sortingOrder}, 待命点 {string.Join (" ", flag.单位集.Select (u => u.待命点))}");
 }
-Mouse ("press on the flag", 20, 10, true);
-Mouse ("drag", 220, -190, true);
-Mouse ("release", 220, -190, false);
-Mouse ("move", 0, 0, false);
+Flag ("press on the flag", 20, 10, true);
+Flag ("drag", 220, -190, true);
+Flag ("release", 220, -190, false);
+Flag ("move", 0, 0, false);
 
 var number = New<Text伤害文字> ();
 number.gameObject.AddComponent<Canvas> ();
@@ -74,6 +72,11 @@ Say ($"加载场景: scene {SceneManager.loaded}; 退出游戏: quit {Applicatio
 
 public class Battle {
 	public static T New<T> () where T : Component, new () => new GameObject ().AddComponent<T> ();
+	public static void Mouse (float x, float y, bool held) {
+		Input.mousePosition = new Vector3 (x, y, 0);
+		Input.mouseHeld = held;
+		PlayerLoop.Step (0.1f);
+	}
 	public Data_战斗管理器Zd zd = New<Data_战斗管理器Zd> ();
 	public Data_画布主属性UI ui = New<Data_画布主属性UI> ();
 	public Data_单位主属性Dw unit = New<Data_单位主属性Dw> ();

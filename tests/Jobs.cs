@@ -9,11 +9,6 @@ public class Jobs {
 	Battle b;
 
 	static void Step (float deltaTime = 0.1f) => PlayerLoop.Step (deltaTime);
-	static void Mouse (float x, float y, bool held) {
-		Input.mousePosition = new Vector3 (x, y, 0);
-		Input.mouseHeld = held;
-		Step ();
-	}
 	static Data_单位主属性Dw Last () => SceneManager.objects.Last ().GetComponent<Data_单位主属性Dw> ();
 
 	public Jobs () {

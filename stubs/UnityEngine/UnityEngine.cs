@@ -44,7 +44,7 @@ namespace UnityEngine {
 		}
 		public static void Destroy (GameObject obj) => SceneManager.objects.Remove (obj);
 		public static T FindObjectOfType<T> () => Active<T> ().FirstOrDefault ();
-		internal static List<T> Active<T> () => SceneManager.objects.Where (g => g.activeSelf).SelectMany (g => g.components).OfType<T> ().ToList ();
+		internal static IEnumerable<T> Active<T> () => SceneManager.objects.Where (g => g.activeSelf).SelectMany (g => g.components).OfType<T> ();
 	}
 
 	public class GameObject : Object {
@@ -93,7 +93,7 @@ namespace UnityEngine {
 		public static void Step (float deltaTime) {
 			Time.deltaTime = deltaTime;
 			Input.Step ();
-			List<MonoBehaviour> all = Object.Active<MonoBehaviour> ();
+			List<MonoBehaviour> all = Object.Active<MonoBehaviour> ().ToList ();
 			foreach (string m in new[] { "Start", "Update" })
 				foreach (MonoBehaviour b in all)
 					if (b.gameObject.activeSelf && (m == "Update" ? started.Contains (b) : started.Add (b)))

@@ -26,16 +26,14 @@ public class UI地图格子RPG模式 : MonoBehaviour {
 	public void 按下(){
 
 		if(Vector2.Distance (transform.position, UI2.主角.transform.position) <= 12 && Find.Get画布管理器().UI_选择卡牌 != null){
-			RaycastHit2D[] Rha;
-			Rha = Physics2D.LinecastAll(new Vector2(transform.position.x,transform.position.y - 0.5f ), new Vector2(transform.position.x,transform.position.y - 0.5f ));
+			RaycastHit2D[] Rha = Physics2D.LinecastAll(new Vector2(transform.position.x,transform.position.y - 0.5f ), new Vector2(transform.position.x,transform.position.y - 0.5f ));
 			foreach(RaycastHit2D Lh in Rha){
 				if(Lh.collider.transform.tag == "单位"){
 					return;
 				}
 			}
 
-			GameObject Go = null;
-			Go = Instantiate(Find.Get画布管理器().UI_选择卡牌.卡牌_选择单位,new Vector2(transform.position.x,transform.position.y - 0.5f ),Quaternion.identity);
+			GameObject Go = Instantiate(Find.Get画布管理器().UI_选择卡牌.卡牌_选择单位,new Vector2(transform.position.x,transform.position.y - 0.5f ),Quaternion.identity);
 			Find.Get画布管理器().金额-=Find.Get画布管理器().UI_选择卡牌.价格;
 
 			Data_单位主属性Dw DD = Go.GetComponent<Data_单位主属性Dw> ();

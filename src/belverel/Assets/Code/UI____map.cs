@@ -18,8 +18,7 @@ public class UI地图格子map : MonoBehaviour {
 			Vector3 mouse = new Vector3(Input.mousePosition.x,Input.mousePosition.y,10);
 			mouse = Camera.main.ScreenToWorldPoint (mouse);
 
-			GameObject Go = null;
-			Go = Instantiate(Find.Get画布管理器().UI_选择卡牌.卡牌_选择单位,mouse,Quaternion.identity);
+			GameObject Go = Instantiate(Find.Get画布管理器().UI_选择卡牌.卡牌_选择单位,mouse,Quaternion.identity);
 			Data_单位主属性Dw DD = Go.GetComponent<Data_单位主属性Dw> ();
 			DD.阵营 = 阵营;
 			DD.前进方向 = 方向;

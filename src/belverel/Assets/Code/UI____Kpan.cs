@@ -40,7 +40,7 @@ public class UI卡牌按钮Kpan : MonoBehaviour {
 				}else{
 					Find.Get画布管理器().UI_选择卡牌 = null;
 					if(Find.Get画布管理器().地图格子 != null){
-						for(int i = 0; i < Find.Get画布管理器().地图格子.transform.childCount; i++){
+						for(int i = 0; i < Find.Get画布管理器().地图格子.childCount; i++){
 							Find.Get画布管理器().地图格子.GetChild (i).gameObject.SetActive (false);
 						}
 					}
@@ -94,11 +94,11 @@ public class UI卡牌按钮Kpan : MonoBehaviour {
 
 		if(Find.Get画布管理器().地图格子 != null){
 			if(Find.Get画布管理器().UI_选择卡牌 == null){
-				for(int i = 0; i < Find.Get画布管理器().地图格子.transform.childCount; i++){
+				for(int i = 0; i < Find.Get画布管理器().地图格子.childCount; i++){
 					Find.Get画布管理器().地图格子.GetChild (i).gameObject.SetActive (false);
 				}
 			}else{
-				for(int i = 0; i < Find.Get画布管理器().地图格子.transform.childCount; i++){
+				for(int i = 0; i < Find.Get画布管理器().地图格子.childCount; i++){
 					Find.Get画布管理器().地图格子.GetChild (i).gameObject.SetActive (true);
 				}
 			}

@@ -22,8 +22,8 @@ public class UI主界面 : MonoBehaviour {
 		SceneManager.LoadScene(1 ,LoadSceneMode.Single);
 	}
 
-	public void 加载场景(string T){
-		SceneManager.LoadScene(T ,LoadSceneMode.Single);
+	public void 加载场景(string 场景名){
+		SceneManager.LoadScene(场景名 ,LoadSceneMode.Single);
 	}
 
 	public void 退出游戏(){

@@ -26,9 +26,9 @@ public class UI地图格子RPG模式 : MonoBehaviour {
 	public void 按下(){
 
 		if(Vector2.Distance (transform.position, UI2.主角.transform.position) <= 12 && Find.Get画布管理器().UI_选择卡牌 != null){
-			RaycastHit2D[] Rha = Physics2D.LinecastAll(new Vector2(transform.position.x,transform.position.y - 0.5f ), new Vector2(transform.position.x,transform.position.y - 0.5f ));
-			foreach(RaycastHit2D Lh in Rha){
-				if(Lh.collider.transform.tag == "单位"){
+			RaycastHit2D[] hits = Physics2D.LinecastAll(new Vector2(transform.position.x,transform.position.y - 0.5f ), new Vector2(transform.position.x,transform.position.y - 0.5f ));
+			foreach(RaycastHit2D hit in hits){
+				if(hit.collider.transform.tag == "单位"){
 					return;
 				}
 			}

@@ -33,11 +33,8 @@ public class UI地图格子RPG模式 : MonoBehaviour {
 				}
 			}
 
-			GameObject Go = Instantiate(Find.Get画布管理器().UI_选择卡牌.卡牌_选择单位,new Vector2(transform.position.x,transform.position.y - 0.5f ),Quaternion.identity);
+			Instantiate(Find.Get画布管理器().UI_选择卡牌.卡牌_选择单位,new Vector2(transform.position.x,transform.position.y - 0.5f ),Quaternion.identity);
 			Find.Get画布管理器().金额-=Find.Get画布管理器().UI_选择卡牌.价格;
-
-			Data_单位主属性Dw DD = Go.GetComponent<Data_单位主属性Dw> ();
-
 		}
 	}
 }
